@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Drawing;
 using System.Collections;
-using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
 using System.Globalization;

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Collections;
-using System.ComponentModel;
 using System.Windows.Forms;
 using System.Threading;
 using System.Resources;
@@ -2727,7 +2726,7 @@ namespace PocketHand2
 		/// </summary>
 		private string TTEFileSelect()
 		{
-			OpenFileDialog ofd = FileDialogFactory.MakeOpenFileDialog();
+			SybeVo.Windows.Forms.OpenFileDialog ofd = FileDialogFactory.MakeOpenFileDialog();
 			ofd.InitialDirectory = SHFolderInfo.GetSpecialFolderPath(SHFolderInfo.SpecialFolderType.FONTS);
 			ofd.IconVisible = true;
 			ofd.ReadFileIcon = true;
