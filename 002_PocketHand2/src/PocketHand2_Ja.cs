@@ -2452,7 +2452,8 @@ namespace PocketHand2
 		private void MSIME_AutoCorrect_ItemCheck(object sender, ItemCheckEventArgs e)
 		{
 			ResetNoticeFlag = true;
-			MSIME_AutoCorrect_Write();
+			// ItemCheck comes before the item's check changes, so the write waits until it has.
+			BeginInvoke(new MethodInvoker(MSIME_AutoCorrect_Write));
 		}
 		private void MSIME_AutoCorrect_SelectedIndexChanged(object sender, EventArgs e)
 		{
