@@ -94,7 +94,9 @@ namespace PocketHand2
             {
                 MessageBox.Show(resMan.GetString("Message_RegFormBindError", culture) + "\n" + ex.Message);
                 MessageBox.Show(resMan.GetString("Message_Close", culture));
-                Close();
+                // Queued, so that a failure while the window is being made (in Load) closes it
+                // once it is made.
+                BeginInvoke(new MethodInvoker(Close));
             }
         }
 

@@ -1315,8 +1315,9 @@ namespace PocketHand2
 			new RegistryValue(regMSIME,"AutoCorrect", new DefinedDwordConverter(0x00030000), true);
 
 			// This must run before regIME.Read, because it moves regIME to whichever version and
-			// hive has an MSIME key. When none is found, all IME panels are disabled.
-			if(!SetMSIMERootKey())
+			// hive has an MSIME key. When none is found, all IME panels are disabled; the command
+			// line has no panels.
+			if(!SetMSIMERootKey() && !CommandLineMode)
 			{
 				Panel_MSIME_General.Enabled = false;
 				Panel_MSIME_Conversion.Enabled = false;

@@ -17,7 +17,6 @@ namespace PocketHand2.Tests
             string seen = Path.GetTempFileName();
             string viewer = Path.GetTempFileName();
             File.WriteAllText(viewer, "#!/bin/sh\necho \"$1\" >> " + seen + "\n");
-            File.SetAttributes(viewer, (FileAttributes)((int)File.GetAttributes(viewer) | unchecked((int)0x80000000)));
             System.Diagnostics.Process.Start("chmod", "+x " + viewer).WaitForExit();
             Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
 

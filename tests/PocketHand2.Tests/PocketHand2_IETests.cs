@@ -70,6 +70,22 @@ namespace PocketHand2.Tests
         }
 
         [Fact]
+        public void Start_WhenTheValuesCannotBeBound_SaysWhyAndCloses()
+        {
+            // A spin box whose minimum is 1 cannot show 0.
+            Harness.Set(Registry.CurrentUser, IS, "MaxConnectionsPerServer", 0);
+            form = new PocketHand2_IE(new string[0]);
+
+            ArrayList notices = Harness.Answer(form, DialogResult.OK, delegate { Harness.Show(form); });
+
+            Assert.Equal(2, notices.Count);
+            Assert.StartsWith(Harness.Text(typeof(PocketHand2_IE), "Message_RegFormBindError"), (string)notices[0]);
+            Assert.Equal(Harness.Text(typeof(PocketHand2_IE), "Message_Close"), notices[1]);
+            Assert.False(form.Visible);
+            form = null;
+        }
+
+        [Fact]
         public void MaxConnections_OverThirtyTwoIsClampedAndWrittenBack_AndTheSpinWrites()
         {
             Harness.Set(Registry.CurrentUser, IS, "MaxConnectionsPerServer", 40);

@@ -398,6 +398,11 @@ namespace PocketHand2.Tests
             Harness.Set(Registry.CurrentUser, MSIME, "Trigger", 1);
             new PocketHand2_Ja(new string[] { "/read", file });
             Assert.Equal(0xE, Msime("Trigger"));
+
+            // With no MS-IME key there are no IME values to save, but the rest is saved.
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\Microsoft\IMEJP");
+            new PocketHand2_Ja(new string[] { "/write", file });
+            Assert.Contains("\"IMELEVEL\"=dword:00000003", File.ReadAllText(file));
         }
 
         [Fact]
