@@ -116,34 +116,33 @@ namespace PocketHand2
             }
         }
 
-        protected void RegistryValue_CheckBox_Click(CheckBox box, string key, bool resetNotice)
+        /// <summary>
+        /// Sets the value from its control, writes it, and marks a change that needs a soft
+        /// reset.
+        /// </summary>
+        private void RegistryValue_Set(string key, object value, bool resetNotice)
         {
-            rvc[key].Value = box.Checked;
+            rvc[key].Value = value;
             RegistryValue_Write(key);
             if (resetNotice)
             {
                 ResetNoticeFlag = true;
             }
+        }
+
+        protected void RegistryValue_CheckBox_Click(CheckBox box, string key, bool resetNotice)
+        {
+            RegistryValue_Set(key, box.Checked, resetNotice);
         }
 
         protected void RegistryValue_TextBox_TextChanged(TextBox box, string key, bool resetNotice)
         {
-            rvc[key].Value = box.Text;
-            RegistryValue_Write(key);
-            if (resetNotice)
-            {
-                ResetNoticeFlag = true;
-            }
+            RegistryValue_Set(key, box.Text, resetNotice);
         }
 
         protected void RegistryValue_NumericUpDown_ValueChanged(NumericUpDown spin, string key, bool resetNotice)
         {
-            rvc[key].Value = Convert.ToInt32(spin.Value);
-            RegistryValue_Write(key);
-            if (resetNotice)
-            {
-                ResetNoticeFlag = true;
-            }
+            RegistryValue_Set(key, Convert.ToInt32(spin.Value), resetNotice);
         }
 
         /// <summary>
