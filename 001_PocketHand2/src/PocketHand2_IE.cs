@@ -121,12 +121,13 @@ namespace PocketHand2
         //====================================================================
         private static void Main(string[] argv)
         {
-            _mutex = new Mutex(false);
+            _mutex = new Mutex(false, "PocketHand2_IE");
 
             // 二重起動禁止
-            if(!_mutex.WaitOne())
+            if(!_mutex.WaitOne(0, false))
             {
                 Application.Exit();
+                return;
             }
 
             PocketHand2_IE obj = new PocketHand2_IE(argv);
@@ -1008,58 +1009,64 @@ namespace PocketHand2
 
             UserAgentInfo info = null;
 
-            while (xmlTreader.Read())
+            try
             {
-                if (xmlTreader.NodeType == XmlNodeType.Element)
+                while (xmlTreader.Read())
                 {
-                    // A preset starts at a UserAgentSet element that has attributes. The field
-                    // elements must come after such a start, or info is still null when they are
-                    // read.
-                    if (xmlTreader.LocalName.Equals("UserAgentSet") && xmlTreader.HasAttributes)
+                    if (xmlTreader.NodeType == XmlNodeType.Element)
                     {
-                        info = new UserAgentInfo();
-                        info.Name = xmlTreader.GetAttribute("Name");
+                        // A preset starts at a UserAgentSet element that has attributes. The field
+                        // elements must come after such a start, or info is still null when they are
+                        // read.
+                        if (xmlTreader.LocalName.Equals("UserAgentSet") && xmlTreader.HasAttributes)
+                        {
+                            info = new UserAgentInfo();
+                            info.Name = xmlTreader.GetAttribute("Name");
+                        }
+
+                        if (xmlTreader.LocalName.Equals("UserAgent"))
+                        {
+                            info.UserAgent = xmlTreader.ReadString();
+                        }
+
+                        if (xmlTreader.LocalName.Equals("Compatible"))
+                        {
+                            info.Compatible = xmlTreader.ReadString();
+                        }
+
+                        if (xmlTreader.LocalName.Equals("Version"))
+                        {
+                            info.Version = xmlTreader.ReadString();
+                        }
+
+                        if (xmlTreader.LocalName.Equals("Platform"))
+                        {
+                            info.Platform = xmlTreader.ReadString();
+                        }
+
+                        if (xmlTreader.LocalName.Equals("PostPlatform"))
+                        {
+                            info.PostPlatform = xmlTreader.ReadString();
+                        }
+
+                        continue;
                     }
 
-                    if (xmlTreader.LocalName.Equals("UserAgent"))
+                    if (xmlTreader.NodeType == XmlNodeType.EndElement)
                     {
-                        info.UserAgent = xmlTreader.ReadString();
-                    }
-
-                    if (xmlTreader.LocalName.Equals("Compatible"))
-                    {
-                        info.Compatible = xmlTreader.ReadString();
-                    }
-
-                    if (xmlTreader.LocalName.Equals("Version"))
-                    {
-                        info.Version = xmlTreader.ReadString();
-                    }
-
-                    if (xmlTreader.LocalName.Equals("Platform"))
-                    {
-                        info.Platform = xmlTreader.ReadString();
-                    }
-
-                    if (xmlTreader.LocalName.Equals("PostPlatform"))
-                    {
-                        info.PostPlatform = xmlTreader.ReadString();
-                    }
-
-                    continue;
-                }
-
-                if (xmlTreader.NodeType == XmlNodeType.EndElement)
-                {
-                    if (xmlTreader.LocalName.Equals("UserAgentSet"))
-                    {
-                        // The preset is added to the list only when its closing tag is reached.
-                        UserAgentInfoList.Add(info);
+                        if (xmlTreader.LocalName.Equals("UserAgentSet"))
+                        {
+                            // The preset is added to the list only when its closing tag is reached.
+                            UserAgentInfoList.Add(info);
+                        }
                     }
                 }
             }
-
-            xmlTreader.Close();
+            finally
+            {
+                // The reader is closed even when the file breaks off partway.
+                xmlTreader.Close();
+            }
         }
 
         private void GetInfo()
@@ -1481,7 +1488,8 @@ namespace PocketHand2
             //--------------------------------------------------
             // Registry TreeFacade の設定
             //--------------------------------------------------
-            RegFileFacade fc = new RegFileFacade( new System.IO.StreamWriter(path) );
+            System.IO.StreamWriter sw = new System.IO.StreamWriter(path);
+            RegFileFacade fc = new RegFileFacade( sw );
             IRegTreeAccessible rta = new RegFileTreeAccessor( fc );
 
             regCU_Win_IE.TreeAccessor = rta;
@@ -1504,7 +1512,7 @@ namespace PocketHand2
                 regCU_IE_Main.Exec(regCU_IE_Main);
                 this.regUserAgentIEM6.Exec( this.regUserAgentIEM6 );
 
-                // The file is closed only after all branches have been written.
+                // The file is written only after all branches have been written.
                 fc.Close();
             }
             catch (Exception ex)
@@ -1525,6 +1533,9 @@ namespace PocketHand2
                 regCU_IE_Main.TreeAccessor = RegTreeAccessor.GetInstance();
                 ((RegTreeInFacadeAccessor)pa).Facade = RegTreeFacade.GetInstance();
                 this.regUserAgentIEM6.TreeAccessor = RegTreeAccessor.GetInstance();
+
+                // A write that fails partway still releases the file.
+                sw.Close();
             }
 
             return true;

@@ -1104,10 +1104,11 @@ namespace PocketHand2
 
 		static void Main(string[] argv)
 		{
-			_mutex = new Mutex(false);
-			if (!_mutex.WaitOne())
+			_mutex = new Mutex(false, "PocketHand2_Ja");
+			if (!_mutex.WaitOne(0, false))
 			{
 				Application.Exit();
+				return;
 			}
 			PocketHand2_Ja form2 = new PocketHand2_Ja(argv);
 			// In command-line mode the work is already done in the constructor, so no message loop
@@ -1548,11 +1549,12 @@ namespace PocketHand2
 		/// <summary>
 		/// The three branches are temporarily pointed at a file accessor, so Exec writes the
 		/// .reg-style file instead of the registry. The finally block restores the registry
-		/// accessors whether or not the write succeeds.
+		/// accessors and releases the file whether or not the write succeeds.
 		/// </summary>
 		protected override bool RegFileWrite(string path)
 		{
-			RegFileFacade regFileFacade = new RegFileFacade(new StreamWriter(path));
+			StreamWriter regFileWriter = new StreamWriter(path);
+			RegFileFacade regFileFacade = new RegFileFacade(regFileWriter);
 			RegFileTreeAccessor regFileAccessor = new RegFileTreeAccessor(regFileFacade);
 
 			regIME.TreeAccessor = regFileAccessor;
@@ -1576,6 +1578,7 @@ namespace PocketHand2
 				regIME.TreeAccessor = RegTreeAccessor.GetInstance();
 				regIMELEVEL.TreeAccessor = RegTreeAccessor.GetInstance();
 				regEUDC.TreeAccessor = RegTreeAccessor.GetInstance();
+				regFileWriter.Close();
 			}
 
 			return true;
@@ -2367,6 +2370,14 @@ namespace PocketHand2
 				MSIME_AutoAlphaString_String.Focus();
 				return;
 			}
+
+			// A rename cannot take the text of another entry, because each string is listed once.
+			if(!tb.Text.Equals(_AutoAlphaString) && AutoAlphaStrTable.Contains(tb.Text))
+			{
+				MessageBox.Show(resMan.GetString("Message_AutoAlphaStringExists", culture));
+				MSIME_AutoAlphaString_String.Focus();
+				return;
+			}
 			string AutoAlphaStr = MSIME_AutoAlphaString_Selector.Text;
 
 			// The old key is removed before the new one is added, so renaming an entry replaces it
@@ -2619,7 +2630,10 @@ namespace PocketHand2
 
 		private void EUDC_BrowseButton_Click(object sender, EventArgs e)
 		{
-			EUDC.Text = TTEFileSelect();
+			string path = TTEFileSelect();
+			// An empty result from the browser leaves the current font path unchanged.
+			if(!path.Equals(String.Empty))
+				EUDC.Text = path;
 		}
 
 		private void HelpButton_Click(object sender, EventArgs e)

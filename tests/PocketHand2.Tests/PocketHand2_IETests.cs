@@ -248,9 +248,6 @@ namespace PocketHand2.Tests
             }
             finally
             {
-                // The program leaves the broken file open until its reader is collected.
-                GC.Collect();
-                GC.WaitForPendingFinalizers();
                 File.WriteAllText(presets, kept);
             }
         }

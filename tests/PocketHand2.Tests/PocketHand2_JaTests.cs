@@ -270,7 +270,7 @@ namespace PocketHand2.Tests
         }
 
         [Fact]
-        public void AutoAlphaStrings_UnderFiveCharactersAreRefusedAndNothingIsWritten()
+        public void AutoAlphaStrings_UnderFiveCharactersOrAnotherEntrysTextAreRefusedAndNothingIsWritten()
         {
             Open();
             ComboBox strings = Control<ComboBox>("MSIME_AutoAlphaString_Selector");
@@ -283,6 +283,16 @@ namespace PocketHand2.Tests
             Assert.Equal(new object[] { Text("Message_AutoAlphaStringFourOverChars") }, notices.ToArray());
             Assert.Contains("2,windows", (string[])Msime("AutoAlphaStr"));
             Assert.Equal(8, ((string[])Msime("AutoAlphaStr")).Length);
+
+            // The refusal put the focus back in the box; the user leaves it again.
+            text.Text = "mailto:";
+            notices = Harness.Answer(form, DialogResult.OK, delegate { strings.Focus(); });
+
+            Assert.Equal(new object[] { Text("Message_AutoAlphaStringExists") }, notices.ToArray());
+            string[] stored = (string[])Msime("AutoAlphaStr");
+            Assert.Contains("2,windows", stored);
+            Assert.Contains("1,mailto:", stored);
+            Assert.Equal(8, stored.Length);
         }
 
         [Fact]
@@ -322,6 +332,10 @@ namespace PocketHand2.Tests
                 Assert.True(ResetNoticeFlag);
 
                 Harness.Answer(form, DialogResult.OK, Harness.FileDialog(font), delegate { Harness.Click(form, "EUDC_BrowseButton_Click"); });
+                Assert.Equal(font, Harness.Get(Registry.CurrentUser, "EUDC", "SystemDefaultEUDCFont"));
+
+                Harness.Answer(form, DialogResult.Cancel, delegate { Harness.Click(form, "EUDC_BrowseButton_Click"); });
+                Assert.Equal(font, path.Text);
                 Assert.Equal(font, Harness.Get(Registry.CurrentUser, "EUDC", "SystemDefaultEUDCFont"));
 
                 Harness.ClickOn(box);
