@@ -1276,12 +1276,12 @@ namespace PocketHand2
 		{
 			ResetNoticeFlag = false;
 
-			regIME = new RegBranch(RegBaseKey.LOCAL_MACHINE, @"Software\Microsoft\IMEJP\3.1", RegTreeAccessor.GetInstance());
+			regIME = new RegBranch(RegBaseKey.LocalMachine, @"Software\Microsoft\IMEJP\3.1", RegTreeAccessor.GetInstance());
 			regMSIME = new RegBranch(regIME, "MSIME");
 			regMSIME_StyleList = new RegBranch(regIME, "StyleList");
 			regMSIME_StyleList.TreeAccessor = RegTreeBuildAccessor.GetInstance();
-			regIMELEVEL = new RegBranch(RegBaseKey.LOCAL_MACHINE, @"System\GWE\EDIT", RegTreeAccessor.GetInstance());
-			regEUDC = new RegBranch(RegBaseKey.CURRENT_USER, "EUDC", RegTreeAccessor.GetInstance());
+			regIMELEVEL = new RegBranch(RegBaseKey.LocalMachine, @"System\GWE\EDIT", RegTreeAccessor.GetInstance());
+			regEUDC = new RegBranch(RegBaseKey.CurrentUser, "EUDC", RegTreeAccessor.GetInstance());
 
 			rvc = new RegValueCollection();
 		}
@@ -1359,29 +1359,29 @@ namespace PocketHand2
 		private bool SetMSIMERootKey()
 		{
 			// IMEJP 3.1 / HKCU
-			regIME.BaseKey = RegBaseKey.CURRENT_USER;
+			regIME.BaseKey = RegBaseKey.CurrentUser;
 			regIME.Key = @"Software\Microsoft\IMEJP\3.1";
 			if(regMSIME.Exists())
 				return true;
 
 			// IMEJP 3.1 / HKLM
-			regIME.BaseKey = RegBaseKey.LOCAL_MACHINE;
+			regIME.BaseKey = RegBaseKey.LocalMachine;
 			if(regMSIME.Exists())
 				return true;
 
 			// IMEJP 3.0 / HKCU
-			regIME.BaseKey = RegBaseKey.CURRENT_USER;
+			regIME.BaseKey = RegBaseKey.CurrentUser;
 			regIME.Key = @"Software\Microsoft\IMEJP\3.0";
 			if(regMSIME.Exists())
 				return true;
 
 			// IMEJP 3.0 / HKLM
-			regIME.BaseKey = RegBaseKey.LOCAL_MACHINE;
+			regIME.BaseKey = RegBaseKey.LocalMachine;
 			if(regMSIME.Exists())
 				return true;
 
 			// IME98 / HKCU
-			regIME.BaseKey = RegBaseKey.CURRENT_USER;
+			regIME.BaseKey = RegBaseKey.CurrentUser;
 			regIME.Key = @"Software\Microsoft\Windows\CurrentVersion\Ime\Japan\IME98";
 			// IME98 names the key style value "style" instead of "keystyle". The rename stays in
 			// effect after this method returns.
@@ -1390,7 +1390,7 @@ namespace PocketHand2
 				return true;
 
 			// IME98 / HKLM
-			regIME.BaseKey = RegBaseKey.LOCAL_MACHINE;
+			regIME.BaseKey = RegBaseKey.LocalMachine;
 			if(regMSIME.Exists())
 				return true;
 

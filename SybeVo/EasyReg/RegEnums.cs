@@ -6,9 +6,7 @@ namespace SybeVo.Win32.EasyReg
     public enum RegBaseKey
     {
         CurrentUser,
-        LocalMachine,
-        CURRENT_USER = CurrentUser,
-        LOCAL_MACHINE = LocalMachine
+        LocalMachine
     }
 
     //====================================================================
