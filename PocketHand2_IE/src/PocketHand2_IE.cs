@@ -1197,7 +1197,7 @@ namespace PocketHand2
             reg_50_UserAgent["Post Platform"].Read(reg_50_UserAgent["Post Platform"]);
             // Only the first value under "Post Platform" is used. Its name, not its data, is the
             // token shown in the user agent, so its data is emptied and it is marked for creation.
-            foreach( RegistryValue value in ((IDictionary)this.reg_50_UserAgent["Post Platform"]).Values )
+            foreach( RegistryValue value in this.reg_50_UserAgent["Post Platform"].Values )
             {
                 this.reg_50_UserAgent_PostPlatform = value;
 
@@ -1497,7 +1497,7 @@ namespace PocketHand2
             regLM_IE_Nav.TreeAccessor = rta;
             regShellFolders.TreeAccessor = rta;
             regCU_IE_Main.TreeAccessor = rta;
-            ((RegTreeInFacadeAccessor)pa).Facade = fc;
+            pa.Facade = fc;
             this.regUserAgentIEM6.TreeAccessor = rta;
 
             try
@@ -1531,7 +1531,7 @@ namespace PocketHand2
                 regLM_IE_Nav.TreeAccessor = RegTreeAccessor.GetInstance();
                 regShellFolders.TreeAccessor = RegTreeAccessor.GetInstance();
                 regCU_IE_Main.TreeAccessor = RegTreeAccessor.GetInstance();
-                ((RegTreeInFacadeAccessor)pa).Facade = RegTreeFacade.GetInstance();
+                pa.Facade = RegTreeFacade.GetInstance();
                 this.regUserAgentIEM6.TreeAccessor = RegTreeAccessor.GetInstance();
 
                 // A write that fails partway still releases the file.
@@ -1573,7 +1573,7 @@ namespace PocketHand2
             regLM_IE_Nav.TreeAccessor = rta;
             regShellFolders.TreeAccessor = rta;
             regCU_IE_Main.TreeAccessor = rta;
-            ((RegTreeInFacadeAccessor)pa).Facade = rff;
+            pa.Facade = rff;
             this.regUserAgentIEM6.TreeAccessor = rta;
 
             try
@@ -1604,7 +1604,7 @@ namespace PocketHand2
                 regLM_IE_Nav.TreeAccessor = RegTreeAccessor.GetInstance();
                 regShellFolders.TreeAccessor = RegTreeAccessor.GetInstance();
                 regCU_IE_Main.TreeAccessor = RegTreeAccessor.GetInstance();
-                ((RegTreeInFacadeAccessor)pa).Facade = RegTreeFacade.GetInstance();
+                pa.Facade = RegTreeFacade.GetInstance();
                 this.regUserAgentIEM6.TreeAccessor = RegTreeAccessor.GetInstance();
             }
 
