@@ -988,10 +988,8 @@ namespace PocketHand2
                     OptionsTree.Nodes[5].Nodes.Add(nd);
         }
 
-        private void GetXMLFile(string path)
+        private void GetXMLFile(string xmlFilePath)
         {
-            string xmlFilePath = path;
-
             XmlTextReader xmlTreader;
 
             try
@@ -1071,8 +1069,7 @@ namespace PocketHand2
 
         private void GetInfo()
         {
-            System.Reflection.Assembly myass = System.Reflection.Assembly.GetExecutingAssembly();
-            string[] assname = myass.FullName.Split(',');
+            string[] assname = System.Reflection.Assembly.GetExecutingAssembly().FullName.Split(',');
             this.ThisName = assname[0];
             this.ThisVersion = new Version(assname[1].Split('=')[1]);
             this.ThisCulture = assname[2].Split('=')[1];
@@ -1855,11 +1852,8 @@ namespace PocketHand2
             }
         }
 
-        private void CacheLimit_FormEnabledChange(bool enabled, CheckBox checkbox, NumericUpDown numericupdown)
+        private void CacheLimit_FormEnabledChange(bool enabled, CheckBox cb, NumericUpDown nd)
         {
-            CheckBox cb = checkbox;
-            NumericUpDown nd = numericupdown;
-
             if (enabled)
             {
                 cb.Checked = true;

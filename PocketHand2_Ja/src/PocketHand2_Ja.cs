@@ -1201,9 +1201,7 @@ namespace PocketHand2
 		/// </summary>
 		private void GetInfo()
 		{
-			Assembly InfoAssembly = Assembly.GetExecutingAssembly();
-			string AssemblyInfo = InfoAssembly.FullName;
-			string[] StringInfo = AssemblyInfo.Split(',');
+			string[] StringInfo = Assembly.GetExecutingAssembly().FullName.Split(',');
 			ThisName = StringInfo[0];
 			ThisVersion = new Version(StringInfo[1].Split('=')[1]);
 			ThisCulture = StringInfo[2].Split('=')[1];
@@ -1717,7 +1715,6 @@ namespace PocketHand2
 			RegistryValue_Write("MSIME_AutoAlphaFlag");
 
 			ArrayList AutoAlphaList = new ArrayList();
-			string AutoAlphaStr;
 			foreach(string Str in AutoAlphaStrTable.Keys)
 			{
 				// Fixed strings are skipped because their modes are already stored in
@@ -1726,8 +1723,7 @@ namespace PocketHand2
 				// read.
 				if(IsFixedAutoAlphaString(Str))
 					continue;
-				AutoAlphaStr = Str;
-				AutoAlphaList.Add(String.Format("{0},{1}", AutoAlphaStrTable[Str], AutoAlphaStr));
+				AutoAlphaList.Add(String.Format("{0},{1}", AutoAlphaStrTable[Str], Str));
 			}
 			rvc["MSIME_AutoAlphaStr"].Value = (string[])AutoAlphaList.ToArray(typeof(string));
 			RegistryValue_Write("MSIME_AutoAlphaStr");
@@ -1739,9 +1735,8 @@ namespace PocketHand2
 		private void keystyle_Selector_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			ComboBox CB = (ComboBox)sender;
-			RegistryValue RV = rvc["MSIME_keystyle"];
 			// Write Registry
-			RV.Value = CB.SelectedItem;
+			rvc["MSIME_keystyle"].Value = CB.SelectedItem;
 			ResetNoticeFlag = true;
 			RegistryValue_Write("MSIME_keystyle");
 		}
@@ -2093,10 +2088,7 @@ namespace PocketHand2
 		}
 		private int GetDetermineWhenMoving(CheckBox cb)
 		{
-			bool True = true;
-			bool Checked = cb.Checked;
-			if(!Checked) return 0;
-			if(Checked==True) return 0x00800000;
+			if(cb.Checked) return 0x00800000;
 			return 0;
 		}
 
@@ -2122,10 +2114,7 @@ namespace PocketHand2
 		}
 		private int GetUseSpaceKey(CheckBox cb)
 		{
-			bool True = true;
-			bool Checked = cb.Checked;
-			if(!Checked) return 0;
-			if(Checked==True) return 0x00000200;
+			if(cb.Checked) return 0x00000200;
 			return 0;
 		}
 
@@ -2141,10 +2130,7 @@ namespace PocketHand2
 		}
 		private int GetAllowConversion(CheckBox cb)
 		{
-			bool True = true;
-			bool Checked = cb.Checked;
-			if(!Checked) return 0;
-			if(Checked==True) return 0x00000400;
+			if(cb.Checked) return 0x00000400;
 			return 0;
 		}
 
@@ -2378,7 +2364,6 @@ namespace PocketHand2
 				MSIME_AutoAlphaString_String.Focus();
 				return;
 			}
-			string AutoAlphaStr = MSIME_AutoAlphaString_Selector.Text;
 
 			// The old key is removed before the new one is added, so renaming an entry replaces it
 			// instead of leaving both.
