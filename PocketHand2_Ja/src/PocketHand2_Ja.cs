@@ -1110,11 +1110,11 @@ namespace PocketHand2
 				Application.Exit();
 				return;
 			}
-			PocketHand2_Ja form2 = new PocketHand2_Ja(argv);
+			PocketHand2_Ja form = new PocketHand2_Ja(argv);
 			// In command-line mode the work is already done in the constructor, so no message loop
 			// is started.
-			if(!form2.CommandLineMode)
-				Application.Run(form2);
+			if(!form.CommandLineMode)
+				Application.Run(form);
 			return;
 		}
 
