@@ -1547,7 +1547,7 @@ namespace PocketHand2
             //--------------------------------------------------
             // Registry FileFacade の設定 - read
             //--------------------------------------------------
-            RegFileFacade rff = new RegFileFacade();
+            RegFileFacade rff;
 
             try
             {

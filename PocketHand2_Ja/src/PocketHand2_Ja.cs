@@ -1588,7 +1588,7 @@ namespace PocketHand2
 		/// </summary>
 		protected override bool RegFileRead(string path)
 		{
-			RegFileFacade regFileFacade = new RegFileFacade();
+			RegFileFacade regFileFacade;
 			try
 			{
 				// An unreadable or missing file stops here, before any accessor is changed.

@@ -32,10 +32,6 @@ namespace SybeVo.Win32.EasyReg
         //====================================================================
         // コンストラクタ
         //====================================================================
-        public RegFileFacade()
-        {
-        }
-
         public RegFileFacade(StreamWriter writer)
         {
             this.writer = writer;
